@@ -1,0 +1,809 @@
+namespace EMLConverterWizard
+{
+	using System;
+	using System.IO;
+	using System.Diagnostics;
+	using System.Windows.Forms;
+	using System.Security.Permissions;
+	using Aspose.Pdf;
+	using Aspose.Pdf.Facades;
+	
+	public partial class MainWindow : System.Windows.Forms.Form
+	{
+		public void ReadFolderStructure(int num, int iSavingType, string folderPath,string strTreePath ,string strCurrentFolder) 
+		{	
+			try
+			{
+				string dataPath = strTreePath.ToString();
+				FileAttributes a = File.GetAttributes(@dataPath);
+				string[] subdirectoryEntries;
+				int i;
+
+				// The attribute flags are turned into text, so a path whose attributes include
+				// Directory lists its top-level files. Any other path is handled as one file.
+				if ((a.ToString().IndexOf("Directory")) != -1)
+				{
+					subdirectoryEntries = Directory.GetFiles(@dataPath,"*.*",SearchOption.TopDirectoryOnly);
+					// The counter restarts only for folder input. A single file keeps the num the
+					// caller passed in, so the trial limit of five counts per folder.
+					num = 0;
+				}
+				else
+				{
+					subdirectoryEntries = new string[1];
+					subdirectoryEntries[0] = strTreePath;
+				}
+
+				for(i = 0;i < subdirectoryEntries.Length;i++)
+				{
+					
+					try 
+					{
+						strTreePath = subdirectoryEntries[i];
+						//Toog minimize and maximize
+						if(strTreePath.ToLower().EndsWith(".pdf"))
+						{
+							if(this.c39e1a3ebefea29745f918ae62dc1451c == true)
+							{
+								break;
+							}
+							// When ca3a4552966fd93c4824bd9440d99de42 is true, the values 0 to 4
+							// pass, so at most five PDFs are processed before the loop stops.
+							if(this.ca3a4552966fd93c4824bd9440d99de42 == true && num >= 5)
+							{
+								break;
+							}
+						
+							// subToogleMinMax receives the count before it is incremented.
+							subToogleMinMax(num);
+							num++;
+						
+							PdfExtractor pdfExtractor = new PdfExtractor();
+							pdfExtractor.BindPdf(strTreePath);
+							// extract images
+							pdfExtractor.ExtractImage();
+
+							string fileName = String.Empty;
+							// Find the current file name
+							int splitIndx = strTreePath.LastIndexOf('\\');
+							if ( splitIndx != -1)
+							{
+								fileName = strTreePath.Substring(splitIndx + 1);
+							}
+							// The output folder is named after the PDF file name with its
+							// extension, e.g. "D:\Out\Data\report.pdf". With no backslash in the
+							// path the name is empty and the folder is folderPath plus a trailing
+							// backslash.
+							string pdfChildFolder = folderPath + "\\" + fileName;
+      
+							// The folder is created only when the PDF has at least one image, so a
+							// PDF without images leaves no folder.
+							if(pdfExtractor.HasNextImage())
+								System.IO.Directory.CreateDirectory(pdfChildFolder); 
+						
+							int j =0;
+							while (pdfExtractor.HasNextImage())
+							{
+								try
+								{
+									if(this.c2be346352776a1c2ad91b8de292af896 == true)
+									{
+										break;
+									}
+									MemoryStream ms = new MemoryStream();
+
+									pdfExtractor.GetNextImage(ms);
+								
+									// Images are numbered from 0 (0.JPEG, 1.JPEG, ...).
+									// FileMode.Create overwrites a file of the same name from an
+									// earlier run.
+									FileStream streamWriter = new FileStream(pdfChildFolder + "\\" + j +".JPEG" ,FileMode.Create);
+							
+									ms.WriteTo(streamWriter);
+							
+									streamWriter.Close();
+
+									j++;
+									// condition to return one image for free version
+									if(this.ca3a4552966fd93c4824bd9440d99de42 == true && j == 1)
+									{
+										break;
+									}
+								}
+								catch
+								{
+								}
+							}
+						}
+					}
+					catch
+					{
+					}
+				}
+			}
+			catch
+			{
+			}
+		}
+
+		private void ExtractImages()
+		{
+			try
+			{
+				int iRootLength = strSourceDirectory.Length;
+				string strLastFolder = string.Empty;
+				int iFileNumber = 0;
+				int i;
+
+				for(i = 0;i < srcMboxFiles.Count;i++)
+				{
+					try
+					{
+						if(this.c39e1a3ebefea29745f918ae62dc1451c == true)
+						{
+							break;
+						}
+						string strFile = srcMboxFiles[i].ToString();
+
+						try
+						{
+							// With c3fc0eeb4382928170fe2236d79f45f87 empty, the root is taken from
+							// each file. The search starts at index 3 to skip a drive prefix like
+							// "C:\", so "C:\Data\a\x.pdf" gives "C:\Data". With no further
+							// backslash the root is "C:\".
+							if(this.c3fc0eeb4382928170fe2236d79f45f87.Length == 0)
+							{
+								int iRootEnd = strFile.IndexOf("\\", 3);
+								if(iRootEnd != -1)
+								{
+									strSourceDirectory = strFile.Substring(0, iRootEnd);
+								}
+								else
+								{
+									strSourceDirectory = strFile.Substring(0, 3);
+								}
+								iRootLength = strSourceDirectory.Length;
+							}
+						}
+						catch
+						{
+						}
+
+						// Shortened path of the current folder
+						int indx = strFile.LastIndexOf('\\');
+						if(indx != -1)
+						{
+							string strShortPath = strFile.Substring(0, indx);
+							// Only the last 40 characters of the folder path are kept for display.
+							if(strShortPath.Length > 40)
+							{
+								strShortPath = strShortPath.Remove(0, strShortPath.Length - 40);
+								strShortPath = "" + strShortPath;
+							}
+							this.ca3c8673a823630e54ea1bbb10f7fe11a = strShortPath;
+						}
+
+						// Destination folder named after the source folder
+						string strDestFolder;
+						indx = strSourceDirectory.LastIndexOf('\\');
+						if(indx != -1)
+						{
+							// The destination is the output folder plus the last segment of the
+							// source root. Source "C:\Data" and output "D:\Out" give
+							// "D:\Out\Data".
+							strDestFolder = strSourceDirectory.Substring(indx + 1);
+							try
+							{
+								strDestFolder = this.c403b5e8c81a50f9da8e6bea2c1090648.Text + "\\" + strDestFolder;
+								if(!Directory.Exists(strDestFolder))
+								{
+									Directory.CreateDirectory(strDestFolder);
+								}
+							}
+							catch
+							{
+							}
+						}
+						else
+						{
+							strDestFolder = this.c403b5e8c81a50f9da8e6bea2c1090648.Text;
+						}
+
+						// Rebuild the sub folders below the source folder
+						if(strSourceDirectory != strFile)
+						{
+							// This is the path below the root without the leading separator, e.g.
+							// "a\b\x.pdf". Each folder segment is appended and created in turn, so
+							// the destination mirrors the source tree. The loop ends once only the
+							// file name is left.
+							string strRelative = strFile.Substring(iRootLength + 1);
+							indx = strSourceDirectory.LastIndexOf('\\');
+							while(indx != -1)
+							{
+								indx = strRelative.IndexOf('\\');
+								if(indx != -1)
+								{
+									strDestFolder = strDestFolder + "\\" + strRelative.Substring(0, indx);
+									if(!Directory.Exists(strDestFolder))
+									{
+										Directory.CreateDirectory(strDestFolder);
+									}
+									strRelative = strRelative.Remove(0, indx + 1);
+								}
+							}
+						}
+
+						// Count the files of the same folder
+						indx = strFile.LastIndexOf('\\');
+						if(indx != -1)
+						{
+							string strFolder = strFile.Substring(0, indx);
+							// The count goes on while consecutive files share a folder and drops
+							// back to 1 when the folder changes. It counts per folder only if
+							// srcMboxFiles keeps files of one folder together.
+							if(strFolder == strLastFolder || strLastFolder.Length == 0)
+							{
+								iFileNumber++;
+							}
+							else
+							{
+								iFileNumber = 1;
+							}
+							strLastFolder = strFolder;
+						}
+						else
+						{
+							iFileNumber = i;
+						}
+
+						// A file path is passed, so ReadFolderStructure takes its single-file
+						// branch and uses this count for the trial limit.
+						ReadFolderStructure(iFileNumber, 6, strDestFolder, strFile, "");
+					}
+					catch
+					{
+					}
+				}
+
+				string strMessage;
+				if(this.c39e1a3ebefea29745f918ae62dc1451c == true)
+				{
+					strMessage = "";
+				}
+				else
+				{
+					strMessage = "";
+				}
+				strMessage += "" + this.c403b5e8c81a50f9da8e6bea2c1090648.Text.Trim();
+				string strOutputFolder = this.c403b5e8c81a50f9da8e6bea2c1090648.Text;
+
+				RestoreWindow();
+				MainWindow.TopMostMessageBox.Show(strMessage, this.cf72c40884e854be08bc72b3c4e3337eb);
+				if(this.ca3a4552966fd93c4824bd9440d99de42 == true)
+				{
+					strMessage = "";
+					MainWindow.TopMostMessageBox.Show(strMessage, this.cf72c40884e854be08bc72b3c4e3337eb);
+				}
+
+				if(Directory.Exists(strOutputFolder))
+				{
+					Process.Start("", strOutputFolder);
+				}
+			}
+			catch(System.Exception ex)
+			{
+				MessageBox.Show(ex.Message);
+			}
+		}
+
+		/// <summary>
+		/// A path without a backslash is returned unchanged.
+		/// </summary>
+		private string GetParentFolder(string strPath)
+		{
+			int indx = strPath.LastIndexOf("\\");
+			if(indx != -1)
+			{
+				return strPath.Substring(0, indx);
+			}
+			return strPath;
+		}
+
+		private void menuFile_Click(object sender, System.EventArgs e)
+		{
+		}
+
+		private void menuView_Click(object sender, System.EventArgs e)
+		{
+		}
+
+		private void menuHelp_Click(object sender, System.EventArgs e)
+		{
+		}
+
+		private void menuRegister_Click(object sender, System.EventArgs e)
+		{
+			try
+			{
+				if(File.Exists(""))
+				{
+					Process pr = Process.Start("", this.c7521443ad21fb57478e5961e2881827e);
+					pr.WaitForExit();
+					CheckRegistration();
+					UpdateLicenseState();
+				}
+			}
+			catch
+			{
+			}
+		}
+
+		private void menuWebsite_Click(object sender, System.EventArgs e)
+		{
+			Process.Start(new ProcessStartInfo(""));
+		}
+
+		private void menuSupport_Click(object sender, System.EventArgs e)
+		{
+			Process.Start(new ProcessStartInfo(""));
+		}
+
+		private void menuBuy_Click(object sender, System.EventArgs e)
+		{
+			Process.Start(new ProcessStartInfo(""));
+		}
+
+		private void btnBrowseFiles_Click(object sender, System.EventArgs e)
+		{
+			try
+			{
+				DialogResult dr = this.c11b1f14661dc45f6585b2a2023b5482f.ShowDialog();
+				if(dr != DialogResult.Cancel)
+				{
+					this.cb9f984267850349851104f4265872cc2 = true;
+					string[] files = this.c11b1f14661dc45f6585b2a2023b5482f.FileNames;
+					if(files.Length > 0)
+					{
+						int indx = files[0].LastIndexOf('\\');
+						if(indx != -1)
+						{
+							this.ce27f9488f607e33b39f3ba56a970ff1f.Text = files[0].Substring(0, indx);
+						}
+					}
+				}
+			}
+			catch
+			{
+				this.c9ad868f2b1119eaceed67e47385fb86c.Visible = false;
+			}
+		}
+
+		/// <summary>
+		/// Runs on the UI thread through Invoke. The first node goes to the tree root and is
+		/// selected; later nodes go under treeNodes. The new node is left in
+		/// cb623e19a18dbf94c324e5654d8625f01 for the caller to read.
+		/// </summary>
+		public void Add1(System.Windows.Forms.TreeNode treeNodes, string strSource, int iImage, int yImage) 
+		{
+			this.caa16abfadb44d8301dde24c4b79d6a7a.Text = strSource + " ...";
+			if(this.caae8482a45431ab373b785c92aad3efe.Nodes.Count == 0)
+			{
+				this.cb623e19a18dbf94c324e5654d8625f01 = this.caae8482a45431ab373b785c92aad3efe.Nodes.Add(strSource, strSource, iImage, yImage);
+				this.caae8482a45431ab373b785c92aad3efe.SelectedNode = this.caae8482a45431ab373b785c92aad3efe.Nodes[0];
+				this.caae8482a45431ab373b785c92aad3efe.Focus();
+			}
+			else
+			{
+				this.cb623e19a18dbf94c324e5654d8625f01 = treeNodes.Nodes.Add(strSource, strSource, iImage, yImage);
+			}
+			
+			this.caae8482a45431ab373b785c92aad3efe.ExpandAll();
+		}
+
+		private void ChildRead(string dataPath, TreeNode tnode) 
+		{
+			try
+			{
+				string strRoot = string.Empty;
+
+				string[] subdirectoryEntries = Directory.GetFiles(@dataPath,"*.*",SearchOption.TopDirectoryOnly);
+				// PDF File Name
+				int i = 0;
+				for(i = 0;i < subdirectoryEntries.Length;i++)
+				{
+					if(this.c2be346352776a1c2ad91b8de292af896 == true)
+					{
+						break;
+					}
+					strRoot = subdirectoryEntries[i];
+
+					if(strRoot.ToLower().EndsWith(".pdf"))
+					{
+						string fileName = string.Empty;
+						int indx = strRoot.ToString().LastIndexOf('\\');
+						if(indx != -1)
+						{
+							fileName = strRoot.ToString().Substring(indx + 1);
+						}
+
+						string strShow = fileName;
+						try 
+						{
+							PdfExtractor pdfExtractor = new PdfExtractor();
+							pdfExtractor.BindPdf(strRoot);
+							// extract images
+							pdfExtractor.ExtractImage();
+							// Get all images
+							int numberOfFiles = 0;
+							// Every image is pulled into memory only to count it, so the label
+							// costs a full extraction pass.
+							while (pdfExtractor.HasNextImage())
+							{
+								if(this.c2be346352776a1c2ad91b8de292af896 == true)
+								{
+									break;
+								}
+								MemoryStream ms = new MemoryStream();
+								pdfExtractor.GetNextImage(ms);
+								numberOfFiles++;
+								
+							}
+							if(numberOfFiles > 0)
+							{
+								if(numberOfFiles == 1)
+								{
+									strShow = fileName + "  (image left: " + numberOfFiles + " image)";
+								}
+								else
+								{
+									strShow = fileName + "  (image left: " + numberOfFiles + " images)";
+								}
+							}
+						}
+						catch
+						{
+						}
+						Add ad1 = new Add(Add1);
+						object[] parms = new object[] {tnode, strShow ,23, 23 };
+						// Invoke blocks until Add1 has run, so cb623e19a18dbf94c324e5654d8625f01
+						// holds this node when the next line reads it.
+						this.caae8482a45431ab373b785c92aad3efe.Invoke(ad1, parms );
+						TreeNode nam = this.cb623e19a18dbf94c324e5654d8625f01;
+						nam.Tag = strRoot;
+					}
+				}
+				
+				
+				strRoot = string.Empty;
+				
+				string[] subdirectoryEntries1 = Directory.GetDirectories(@dataPath,"*",SearchOption.TopDirectoryOnly);
+				
+				// Long Folder Name
+				for( i = 0;i < subdirectoryEntries1.Length;i++)
+				{
+					if(this.c2be346352776a1c2ad91b8de292af896 == true)
+					{
+						break;
+					}
+					strRoot = subdirectoryEntries1[i];
+					string fileName = string.Empty;
+					int indx = strRoot.ToString().LastIndexOf('\\');
+					if(indx != -1)
+					{
+						fileName = strRoot.ToString().Substring(indx + 1);
+					}
+					
+					try
+					{
+						//just check there is atleast one pdf file in the folder
+						string[] folderEntries = Directory.GetFiles(@strRoot,"*.*",SearchOption.AllDirectories);
+						if(folderEntries.Length>0)
+						{
+							bool found1=false;
+							for(int j=0;j<folderEntries.Length;j++)
+							{
+								if(this.c2be346352776a1c2ad91b8de292af896 == true)
+								{
+									break;
+								}
+								string currentFile=folderEntries[j];
+								if(currentFile.ToLower().EndsWith(".pdf"))
+								{
+									found1=true;
+									break;
+								}
+							}
+							if(found1==true)
+							{
+								string strShow = fileName;
+	
+								Add ad1 = new Add(Add1);
+								object[] parms = new object[] {tnode, strShow ,2, 2 };
+								this.caae8482a45431ab373b785c92aad3efe.Invoke(ad1, parms );
+								TreeNode nam = this.cb623e19a18dbf94c324e5654d8625f01;
+								// Folder tags end with a backslash and file tags do not, which
+								// tells the two kinds of node apart.
+								nam.Tag = strRoot + "\\";
+						
+								ChildRead(strRoot, nam);
+							}
+						}
+					}
+					catch
+					{
+					}
+				
+				}
+			}
+			catch
+			{
+			}
+		
+		}
+
+
+		#region Constructor Only tree view
+		public void FillTree()
+		{
+			try
+			{
+				TreeNode tn;
+				string strRoot;
+				
+				Add ad;
+				object[] parms;
+
+				#region Empty treeview
+
+				// cb9f984267850349851104f4265872cc2 is set true only by the file browse button;
+				// false means the tree is built from the folder text.
+				if (this.cb9f984267850349851104f4265872cc2 == false)
+				{
+					
+					ad = new Add(Add1);
+					parms = new object[] {null, System.Environment.MachineName, 0, 0};
+					this.caae8482a45431ab373b785c92aad3efe.Invoke(ad, parms );
+					tn = this.cb623e19a18dbf94c324e5654d8625f01;
+				
+					strRoot = string.Empty;
+					strRoot = strSourceDirectory;
+					
+					ad = new Add(Add1);
+					parms = new object[] {tn, strRoot, 2, 2};
+					this.caae8482a45431ab373b785c92aad3efe.Invoke(ad, parms );
+					tn = this.cb623e19a18dbf94c324e5654d8625f01;
+					tn.Tag = strSourceDirectory;
+
+					ChildRead(this.ce27f9488f607e33b39f3ba56a970ff1f.Text, tn);
+
+					threadLoopCompleted();
+				}
+				#endregion
+				else
+				{
+					#region data from pdf file
+
+					strRoot = string.Empty;
+					string[] files;
+									
+					//open file
+					files = this.c11b1f14661dc45f6585b2a2023b5482f.FileNames;
+					int iLength = files.Length;
+				
+					if(files.Length > 0)
+					{	
+						int splitIndx = files[0].ToString().LastIndexOf('\\');
+						if ( splitIndx != -1)
+						{
+							strSourceDirectory = files[0].ToString().Substring(0,splitIndx);
+							
+							ad = new Add(Add1);
+							parms = new object[] {null, System.Environment.MachineName, 0, 0};
+							this.caae8482a45431ab373b785c92aad3efe.Invoke(ad, parms );
+							tn = this.cb623e19a18dbf94c324e5654d8625f01;
+						
+							ad = new Add(Add1);
+							parms = new object[] {tn, strSourceDirectory, 2, 2};
+							this.caae8482a45431ab373b785c92aad3efe.Invoke(ad, parms );
+							tn = this.cb623e19a18dbf94c324e5654d8625f01;
+							tn.Tag = strSourceDirectory;
+							
+							// When ca3a4552966fd93c4824bd9440d99de42 is true, only the first five
+							// selected files are listed.
+							if(this.ca3a4552966fd93c4824bd9440d99de42 == true && iLength > 5)
+							{
+								iLength = 5;
+							}
+							
+							for(int i = 0;i < iLength;i++)
+							{
+								strRoot = files[i];
+					
+								string fileName = string.Empty;
+								int indx = strRoot.ToString().LastIndexOf('\\');
+								if(indx != -1)
+								{
+									fileName = strRoot.ToString().Substring(indx + 1);
+								}
+														
+								// A trailing "(...)" is removed from the name shown.
+								if (fileName.Length > 5)
+								{
+									string strChk = fileName.Substring((fileName.Length - 5), 5);
+									if (strChk == "(...)")
+										fileName = fileName.Replace("(...)", "" );
+								}
+				
+								string m = fileName;
+								try
+								{
+									PdfExtractor pdfExtractor = new PdfExtractor();
+									pdfExtractor.BindPdf(strRoot);
+									// extract images
+									pdfExtractor.ExtractImage();
+									// Get all images
+									int numberOfFiles = 0;
+									while (pdfExtractor.HasNextImage())
+									{
+										if(this.c2be346352776a1c2ad91b8de292af896 == true)
+										{
+											break;
+										}
+										MemoryStream ms = new MemoryStream();
+										pdfExtractor.GetNextImage(ms);
+										numberOfFiles++;
+									}	
+									if(numberOfFiles > 0)
+									{
+										if(numberOfFiles == 1)
+										{
+											m = fileName + "  (image left: " + numberOfFiles + " image)";
+										}
+										else
+										{
+											m = fileName + "  (image left: " + numberOfFiles + " images)";
+										}
+									}
+								}
+								catch
+								{
+								}
+								ad = new Add(Add1);
+								parms = new object[] {tn, m, 23, 23 };
+								this.caae8482a45431ab373b785c92aad3efe.Invoke(ad, parms );
+								TreeNode nam = this.cb623e19a18dbf94c324e5654d8625f01;
+								nam.Tag = strRoot;
+							}
+						}
+						
+						this.c11b1f14661dc45f6585b2a2023b5482f.FileName = files[0];
+						this.ceb6b55ea899778effdc8eec3a5557092 = this.c11b1f14661dc45f6585b2a2023b5482f.FileName;
+
+						threadLoopCompleted();
+					}
+					#endregion
+				}
+			}
+			catch(System.Exception)
+			{
+			}
+		}
+		#endregion
+
+		private void threadLoopCompleted()
+		{
+			try
+			{
+				// Called from the worker thread, this method re-invokes itself on the UI thread,
+				// so the control updates below always run there.
+				if(this.caae8482a45431ab373b785c92aad3efe.InvokeRequired == false)
+				{
+					this.cab2b29cb72c5c92770a94513a3f8d13f.Visible = false;
+					this.c2be346352776a1c2ad91b8de292af896 = false;
+					this.c9ad868f2b1119eaceed67e47385fb86c.Visible = false;
+					this.caae8482a45431ab373b785c92aad3efe.Sort();
+
+					if(this.caae8482a45431ab373b785c92aad3efe.Nodes.Count > 0)
+					{
+						// The first root node's path becomes the current selection; with an empty
+						// tree the source folder is used instead.
+						this.ceb6b55ea899778effdc8eec3a5557092 = this.caae8482a45431ab373b785c92aad3efe.Nodes[0].FullPath;
+						this.caae8482a45431ab373b785c92aad3efe.ExpandAll();
+						this.caae8482a45431ab373b785c92aad3efe.SelectedNode = this.caae8482a45431ab373b785c92aad3efe.Nodes[0];
+						this.caae8482a45431ab373b785c92aad3efe.Focus();
+					}
+					else
+					{
+						this.ceb6b55ea899778effdc8eec3a5557092 = strSourceDirectory;
+						this.caae8482a45431ab373b785c92aad3efe.ExpandAll();
+						this.caae8482a45431ab373b785c92aad3efe.Focus();
+					}
+				}
+				else
+				{
+					// Create Delegate for Asynchronous function call.
+					ThreadLoopCompleted threadLoopCompleted = new ThreadLoopCompleted(this.threadLoopCompleted); 
+					// Invoke this delegate method on the main form thread.
+					this.Invoke(threadLoopCompleted);
+				}
+			}
+			catch
+			{
+			}
+		}
+		
+
+		private void MainWindow_Closing(object sender, System.Windows.Forms.FormClosingEventArgs e)
+		{
+			try
+			{
+				string tmp;
+				MessageBoxButtons buttons;
+				DialogResult dr;
+
+				try
+				{
+					if(this.c3e1be8c267f41498e82fa3180d903f1d != null)
+					{
+						if(this.c3e1be8c267f41498e82fa3180d903f1d.IsAlive == true)
+						{
+							if(this.c3e1be8c267f41498e82fa3180d903f1d != null)
+							{
+								// The worker is suspended while the warning is shown, then
+								// resumed, and closing is cancelled while it is still alive.
+								this.c3e1be8c267f41498e82fa3180d903f1d.Suspend();
+							}
+
+							tmp = "Currently Application extracting the image....!";
+							buttons = MessageBoxButtons.OK;
+							MessageBox.Show(tmp, this.cf72c40884e854be08bc72b3c4e3337eb,buttons, MessageBoxIcon.Exclamation);
+
+							if(this.c3e1be8c267f41498e82fa3180d903f1d != null)
+							{
+								this.c3e1be8c267f41498e82fa3180d903f1d.Resume();
+							}
+
+							e.Cancel = true;
+							return;
+						}
+					}
+				}
+				catch
+				{
+				}
+				
+				tmp = "Do you want to close the Extraction Wizard?";
+				buttons = MessageBoxButtons.YesNo;
+				dr = MessageBox.Show(tmp, this.cf72c40884e854be08bc72b3c4e3337eb,buttons, MessageBoxIcon.Question);
+
+				if(dr == DialogResult.Yes)
+				{
+					// Kill the process
+					
+					Process [] pr = Process.GetProcesses(); 
+					int l = 0;
+					for(l=0;l<pr.Length;l++)
+					{
+						Process pr1 = pr[l];
+						string envv = pr1.ProcessName.ToLower();
+						// After the user confirms, every process whose lower-cased name contains
+						// "apps.exe" is killed.
+						if(envv.Contains("apps.exe"))
+						{
+							pr1.Kill();
+						}
+					}
+				}
+				else
+				{
+					e.Cancel = true;
+				}
+			}
+			catch
+			{	
+			}
+		}
+		
+
+	}
+}
