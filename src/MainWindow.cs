@@ -1,7 +1,9 @@
 namespace EMLConverterWizard
 {
 	using System;
+	using System.Collections;
 	using System.IO;
+	using System.Threading;
 	using System.Diagnostics;
 	using System.Windows.Forms;
 	using System.Security.Permissions;
@@ -10,6 +12,87 @@ namespace EMLConverterWizard
 	
 	public partial class MainWindow : System.Windows.Forms.Form
 	{
+		public delegate void Add(TreeNode treeNodes, string strSource, int iImage, int yImage);
+		public delegate void ThreadLoopCompleted();
+
+		internal TreeNode cb623e19a18dbf94c324e5654d8625f01;
+		internal Thread c3e1be8c267f41498e82fa3180d903f1d;
+		internal bool ca3a4552966fd93c4824bd9440d99de42;
+		internal bool c39e1a3ebefea29745f918ae62dc1451c;
+		internal bool c2be346352776a1c2ad91b8de292af896;
+		internal bool cb9f984267850349851104f4265872cc2;
+		internal string strSourceDirectory = string.Empty;
+		internal string c3fc0eeb4382928170fe2236d79f45f87 = string.Empty;
+		internal ArrayList srcMboxFiles = new ArrayList();
+		internal string ca3c8673a823630e54ea1bbb10f7fe11a;
+		internal string ceb6b55ea899778effdc8eec3a5557092;
+		internal string cf72c40884e854be08bc72b3c4e3337eb = string.Empty;
+		internal string c7521443ad21fb57478e5961e2881827e = string.Empty;
+
+		public MainWindow()
+		{
+			InitializeComponent();
+			CheckRegistration();
+			UpdateLicenseState();
+		}
+
+		/// <summary>
+		/// The registration record is kept by the outside registration program that menuRegister_Click
+		/// starts; this copy holds none, so it runs as a trial.
+		/// </summary>
+		private void CheckRegistration()
+		{
+			this.ca3a4552966fd93c4824bd9440d99de42 = true;
+		}
+
+		private void UpdateLicenseState()
+		{
+			this.menuRegister.Visible = this.ca3a4552966fd93c4824bd9440d99de42;
+			this.menuBuy.Visible = this.ca3a4552966fd93c4824bd9440d99de42;
+		}
+
+		/// <summary>
+		/// Shows the folder being extracted and the number of the file in it on the status line.
+		/// </summary>
+		private void subToogleMinMax(int num)
+		{
+			if(this.caa16abfadb44d8301dde24c4b79d6a7a.InvokeRequired == true)
+			{
+				this.Invoke(new Action<int>(this.subToogleMinMax), num);
+				return;
+			}
+			this.caa16abfadb44d8301dde24c4b79d6a7a.Text = this.ca3c8673a823630e54ea1bbb10f7fe11a + " : " + (num + 1);
+		}
+
+		private void RestoreWindow()
+		{
+			if(this.InvokeRequired == true)
+			{
+				this.Invoke(new MethodInvoker(this.RestoreWindow));
+				return;
+			}
+			if(this.WindowState == FormWindowState.Minimized)
+			{
+				this.WindowState = FormWindowState.Normal;
+			}
+			this.Activate();
+		}
+
+		/// <summary>
+		/// A message box owned by a hidden top-most form, so that it stands above other windows.
+		/// </summary>
+		public class TopMostMessageBox
+		{
+			public static DialogResult Show(string message, string title)
+			{
+				using(Form owner = new Form())
+				{
+					owner.TopMost = true;
+					return MessageBox.Show(owner, message, title);
+				}
+			}
+		}
+
 		public void ReadFolderStructure(int num, int iSavingType, string folderPath,string strTreePath ,string strCurrentFolder) 
 		{	
 			try

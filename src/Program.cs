@@ -1,0 +1,14 @@
+namespace EMLConverterWizard
+{
+	using System;
+	using System.Windows.Forms;
+
+	public static class Program
+	{
+		[STAThread]
+		public static void Main()
+		{
+			Application.Run(new MainWindow());
+		}
+	}
+}
