@@ -17,6 +17,7 @@ namespace EMLConverterWizard
 		internal Label lblOutput;
 		internal TextBox ce27f9488f607e33b39f3ba56a970ff1f;
 		internal TextBox c403b5e8c81a50f9da8e6bea2c1090648;
+		internal Button btnBrowseFolder;
 		internal Button btnBrowseFiles;
 		internal TreeView caae8482a45431ab373b785c92aad3efe;
 		internal Label cab2b29cb72c5c92770a94513a3f8d13f;
@@ -38,6 +39,7 @@ namespace EMLConverterWizard
 			this.lblOutput = new Label();
 			this.ce27f9488f607e33b39f3ba56a970ff1f = new TextBox();
 			this.c403b5e8c81a50f9da8e6bea2c1090648 = new TextBox();
+			this.btnBrowseFolder = new Button();
 			this.btnBrowseFiles = new Button();
 			this.caae8482a45431ab373b785c92aad3efe = new TreeView();
 			this.cab2b29cb72c5c92770a94513a3f8d13f = new Label();
@@ -65,6 +67,10 @@ namespace EMLConverterWizard
 			this.lblSource.Text = "Source:";
 			this.ce27f9488f607e33b39f3ba56a970ff1f.Location = new Point(75, 12);
 			this.ce27f9488f607e33b39f3ba56a970ff1f.Size = new Size(330, 20);
+			this.btnBrowseFolder.Location = new Point(415, 10);
+			this.btnBrowseFolder.Size = new Size(80, 24);
+			this.btnBrowseFolder.Text = "Folder...";
+			this.btnBrowseFolder.Click += new System.EventHandler(this.btnBrowseFolder_Click);
 			this.btnBrowseFiles.Location = new Point(500, 10);
 			this.btnBrowseFiles.Size = new Size(80, 24);
 			this.btnBrowseFiles.Text = "Files...";
@@ -98,7 +104,7 @@ namespace EMLConverterWizard
 			// MainWindow
 			// 
 			this.ClientSize = new Size(592, 410);
-			this.Controls.AddRange(new Control[] {this.lblSource, this.ce27f9488f607e33b39f3ba56a970ff1f, this.btnBrowseFiles, this.lblOutput, this.c403b5e8c81a50f9da8e6bea2c1090648, this.caae8482a45431ab373b785c92aad3efe, this.cab2b29cb72c5c92770a94513a3f8d13f, this.c9ad868f2b1119eaceed67e47385fb86c, this.caa16abfadb44d8301dde24c4b79d6a7a});
+			this.Controls.AddRange(new Control[] {this.lblSource, this.ce27f9488f607e33b39f3ba56a970ff1f, this.btnBrowseFolder, this.btnBrowseFiles, this.lblOutput, this.c403b5e8c81a50f9da8e6bea2c1090648, this.caae8482a45431ab373b785c92aad3efe, this.cab2b29cb72c5c92770a94513a3f8d13f, this.c9ad868f2b1119eaceed67e47385fb86c, this.caa16abfadb44d8301dde24c4b79d6a7a});
 			this.Menu = this.mainMenu;
 			this.Text = "Extraction Wizard";
 			this.FormClosing += new FormClosingEventHandler(this.MainWindow_Closing);

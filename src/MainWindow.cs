@@ -148,7 +148,7 @@ namespace EMLConverterWizard
 
 							string fileName = String.Empty;
 							// Find the current file name
-							int splitIndx = strTreePath.LastIndexOf('\\');
+							int splitIndx = strTreePath.LastIndexOf(Path.DirectorySeparatorChar);
 							if ( splitIndx != -1)
 							{
 								fileName = strTreePath.Substring(splitIndx + 1);
@@ -157,7 +157,7 @@ namespace EMLConverterWizard
 							// extension, e.g. "D:\Out\Data\report.pdf". With no backslash in the
 							// path the name is empty and the folder is folderPath plus a trailing
 							// backslash.
-							string pdfChildFolder = folderPath + "\\" + fileName;
+							string pdfChildFolder = folderPath + Path.DirectorySeparatorChar + fileName;
       
 							// The folder is created only when the PDF has at least one image, so a
 							// PDF without images leaves no folder.
@@ -180,7 +180,7 @@ namespace EMLConverterWizard
 									// Images are numbered from 0 (0.JPEG, 1.JPEG, ...).
 									// FileMode.Create overwrites a file of the same name from an
 									// earlier run.
-									FileStream streamWriter = new FileStream(pdfChildFolder + "\\" + j +".JPEG" ,FileMode.Create);
+									FileStream streamWriter = new FileStream(pdfChildFolder + Path.DirectorySeparatorChar + j +".JPEG" ,FileMode.Create);
 							
 									ms.WriteTo(streamWriter);
 							
@@ -236,7 +236,7 @@ namespace EMLConverterWizard
 							// backslash the root is "C:\".
 							if(this.c3fc0eeb4382928170fe2236d79f45f87.Length == 0)
 							{
-								int iRootEnd = strFile.IndexOf("\\", 3);
+								int iRootEnd = strFile.IndexOf(Path.DirectorySeparatorChar, 3);
 								if(iRootEnd != -1)
 								{
 									strSourceDirectory = strFile.Substring(0, iRootEnd);
@@ -253,7 +253,7 @@ namespace EMLConverterWizard
 						}
 
 						// Shortened path of the current folder
-						int indx = strFile.LastIndexOf('\\');
+						int indx = strFile.LastIndexOf(Path.DirectorySeparatorChar);
 						if(indx != -1)
 						{
 							string strShortPath = strFile.Substring(0, indx);
@@ -268,7 +268,7 @@ namespace EMLConverterWizard
 
 						// Destination folder named after the source folder
 						string strDestFolder;
-						indx = strSourceDirectory.LastIndexOf('\\');
+						indx = strSourceDirectory.LastIndexOf(Path.DirectorySeparatorChar);
 						if(indx != -1)
 						{
 							// The destination is the output folder plus the last segment of the
@@ -277,7 +277,7 @@ namespace EMLConverterWizard
 							strDestFolder = strSourceDirectory.Substring(indx + 1);
 							try
 							{
-								strDestFolder = this.c403b5e8c81a50f9da8e6bea2c1090648.Text + "\\" + strDestFolder;
+								strDestFolder = this.c403b5e8c81a50f9da8e6bea2c1090648.Text + Path.DirectorySeparatorChar + strDestFolder;
 								if(!Directory.Exists(strDestFolder))
 								{
 									Directory.CreateDirectory(strDestFolder);
@@ -300,13 +300,13 @@ namespace EMLConverterWizard
 							// the destination mirrors the source tree. The loop ends once only the
 							// file name is left.
 							string strRelative = strFile.Substring(iRootLength + 1);
-							indx = strSourceDirectory.LastIndexOf('\\');
+							indx = strSourceDirectory.LastIndexOf(Path.DirectorySeparatorChar);
 							while(indx != -1)
 							{
-								indx = strRelative.IndexOf('\\');
+								indx = strRelative.IndexOf(Path.DirectorySeparatorChar);
 								if(indx != -1)
 								{
-									strDestFolder = strDestFolder + "\\" + strRelative.Substring(0, indx);
+									strDestFolder = strDestFolder + Path.DirectorySeparatorChar + strRelative.Substring(0, indx);
 									if(!Directory.Exists(strDestFolder))
 									{
 										Directory.CreateDirectory(strDestFolder);
@@ -317,7 +317,7 @@ namespace EMLConverterWizard
 						}
 
 						// Count the files of the same folder
-						indx = strFile.LastIndexOf('\\');
+						indx = strFile.LastIndexOf(Path.DirectorySeparatorChar);
 						if(indx != -1)
 						{
 							string strFolder = strFile.Substring(0, indx);
@@ -447,18 +447,47 @@ namespace EMLConverterWizard
 					string[] files = this.c11b1f14661dc45f6585b2a2023b5482f.FileNames;
 					if(files.Length > 0)
 					{
-						int indx = files[0].LastIndexOf('\\');
+						int indx = files[0].LastIndexOf(Path.DirectorySeparatorChar);
 						if(indx != -1)
 						{
 							this.ce27f9488f607e33b39f3ba56a970ff1f.Text = files[0].Substring(0, indx);
 						}
 					}
+					StartListing();
 				}
 			}
 			catch
 			{
 				this.c9ad868f2b1119eaceed67e47385fb86c.Visible = false;
 			}
+		}
+
+		private void btnBrowseFolder_Click(object sender, System.EventArgs e)
+		{
+			using(FolderBrowserDialog dialog = new FolderBrowserDialog())
+			{
+				if(dialog.ShowDialog() == DialogResult.OK)
+				{
+					this.cb9f984267850349851104f4265872cc2 = false;
+					this.strSourceDirectory = dialog.SelectedPath;
+					this.c3fc0eeb4382928170fe2236d79f45f87 = dialog.SelectedPath;
+					this.ce27f9488f607e33b39f3ba56a970ff1f.Text = dialog.SelectedPath;
+					StartListing();
+				}
+			}
+		}
+
+		/// <summary>
+		/// Lists the source in the tree on the worker thread; FillTree ends in threadLoopCompleted.
+		/// </summary>
+		internal void StartListing()
+		{
+			this.caae8482a45431ab373b785c92aad3efe.Nodes.Clear();
+			this.c2be346352776a1c2ad91b8de292af896 = false;
+			this.cab2b29cb72c5c92770a94513a3f8d13f.Visible = true;
+			this.c9ad868f2b1119eaceed67e47385fb86c.Visible = true;
+			this.c3e1be8c267f41498e82fa3180d903f1d = new Thread(new ThreadStart(this.FillTree));
+			this.c3e1be8c267f41498e82fa3180d903f1d.Start();
 		}
 
 		/// <summary>
@@ -503,7 +532,7 @@ namespace EMLConverterWizard
 					if(strRoot.ToLower().EndsWith(".pdf"))
 					{
 						string fileName = string.Empty;
-						int indx = strRoot.ToString().LastIndexOf('\\');
+						int indx = strRoot.ToString().LastIndexOf(Path.DirectorySeparatorChar);
 						if(indx != -1)
 						{
 							fileName = strRoot.ToString().Substring(indx + 1);
@@ -570,7 +599,7 @@ namespace EMLConverterWizard
 					}
 					strRoot = subdirectoryEntries1[i];
 					string fileName = string.Empty;
-					int indx = strRoot.ToString().LastIndexOf('\\');
+					int indx = strRoot.ToString().LastIndexOf(Path.DirectorySeparatorChar);
 					if(indx != -1)
 					{
 						fileName = strRoot.ToString().Substring(indx + 1);
@@ -606,7 +635,7 @@ namespace EMLConverterWizard
 								TreeNode nam = this.cb623e19a18dbf94c324e5654d8625f01;
 								// Folder tags end with a backslash and file tags do not, which
 								// tells the two kinds of node apart.
-								nam.Tag = strRoot + "\\";
+								nam.Tag = strRoot + Path.DirectorySeparatorChar;
 						
 								ChildRead(strRoot, nam);
 							}
@@ -675,7 +704,7 @@ namespace EMLConverterWizard
 				
 					if(files.Length > 0)
 					{	
-						int splitIndx = files[0].ToString().LastIndexOf('\\');
+						int splitIndx = files[0].ToString().LastIndexOf(Path.DirectorySeparatorChar);
 						if ( splitIndx != -1)
 						{
 							strSourceDirectory = files[0].ToString().Substring(0,splitIndx);
@@ -703,7 +732,7 @@ namespace EMLConverterWizard
 								strRoot = files[i];
 					
 								string fileName = string.Empty;
-								int indx = strRoot.ToString().LastIndexOf('\\');
+								int indx = strRoot.ToString().LastIndexOf(Path.DirectorySeparatorChar);
 								if(indx != -1)
 								{
 									fileName = strRoot.ToString().Substring(indx + 1);

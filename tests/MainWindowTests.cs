@@ -1,9 +1,75 @@
 namespace EMLConverterWizard.Tests
 {
+	using System;
+	using System.Drawing;
+	using System.Drawing.Imaging;
+	using System.IO;
+	using System.Linq;
+	using System.Windows.Forms;
+	using UglyToad.PdfPig.Core;
+	using UglyToad.PdfPig.Writer;
 	using Xunit;
 
-	public class MainWindowTests
+	public class MainWindowTests : IDisposable
 	{
+		private readonly string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+
+		public MainWindowTests()
+		{
+			Directory.CreateDirectory(this.folder);
+		}
+
+		public void Dispose()
+		{
+			Directory.Delete(this.folder, true);
+		}
+
+		/// <summary>
+		/// Writes a one-page PDF holding the given number of JPEG images.
+		/// </summary>
+		private string Pdf(string name, int images)
+		{
+			string path = Path.Combine(this.folder, name);
+			Directory.CreateDirectory(Path.GetDirectoryName(path));
+			PdfDocumentBuilder builder = new PdfDocumentBuilder();
+			PdfPageBuilder page = builder.AddPage(200, 200);
+			for(int i = 0; i < images; i++)
+			{
+				using(Bitmap bitmap = new Bitmap(8, 8))
+				using(MemoryStream jpeg = new MemoryStream())
+				{
+					bitmap.Save(jpeg, ImageFormat.Jpeg);
+					page.AddJpeg(jpeg.ToArray(), new PdfRectangle(10, 10 + 40 * i, 40, 40 + 40 * i));
+				}
+			}
+			File.WriteAllBytes(path, builder.Build());
+			return path;
+		}
+
+		private static MainWindow Window()
+		{
+			MainWindow window = new MainWindow();
+			window.Show();
+			return window;
+		}
+
+		/// <summary>
+		/// Starts a listing as the browse buttons do and pumps the window's messages until it ends.
+		/// </summary>
+		private static void List(MainWindow window)
+		{
+			window.StartListing();
+			while(window.c3e1be8c267f41498e82fa3180d903f1d.IsAlive)
+			{
+				Application.DoEvents();
+			}
+		}
+
+		private static string[] Texts(TreeNode node)
+		{
+			return node.Nodes.Cast<TreeNode>().Select(n => n.Text).ToArray();
+		}
+
 		[Fact]
 		public void StartsAsTrialWithRegisterAndBuyShown()
 		{
@@ -12,6 +78,49 @@ namespace EMLConverterWizard.Tests
 				Assert.True(window.ca3a4552966fd93c4824bd9440d99de42);
 				Assert.True(window.menuRegister.Visible);
 				Assert.True(window.menuBuy.Visible);
+			}
+		}
+
+		[Fact]
+		public void ListsTheFoldersPdfsWithTheirImageCounts()
+		{
+			string source = Path.Combine(this.folder, "source");
+			this.Pdf("source/one.pdf", 1);
+			this.Pdf("source/two.pdf", 2);
+			this.Pdf("source/none.pdf", 0);
+			this.Pdf("source/sub/inner.pdf", 1);
+			File.WriteAllText(Path.Combine(source, "notes.txt"), "text");
+			Directory.CreateDirectory(Path.Combine(source, "empty"));
+			File.WriteAllText(Path.Combine(source, "empty", "notes.txt"), "text");
+			using(MainWindow window = Window())
+			{
+				window.strSourceDirectory = source;
+				window.ce27f9488f607e33b39f3ba56a970ff1f.Text = source;
+				List(window);
+
+				TreeNode machine = window.caae8482a45431ab373b785c92aad3efe.Nodes[0];
+				Assert.Equal(Environment.MachineName, machine.Text);
+				Assert.Equal(new[] {source}, Texts(machine));
+				Assert.Equal(new[] {"none.pdf", "one.pdf  (image left: 1 image)", "sub", "two.pdf  (image left: 2 images)"}, Texts(machine.Nodes[0]));
+				Assert.Equal(new[] {"inner.pdf  (image left: 1 image)"}, Texts(machine.Nodes[0].Nodes[2]));
+				Assert.False(window.cab2b29cb72c5c92770a94513a3f8d13f.Visible);
+				Assert.False(window.c9ad868f2b1119eaceed67e47385fb86c.Visible);
+			}
+		}
+
+		[Fact]
+		public void ListsChosenFilesUnderTheirFolder()
+		{
+			string file = this.Pdf("chosen/two.pdf", 2);
+			using(MainWindow window = Window())
+			{
+				window.cb9f984267850349851104f4265872cc2 = true;
+				window.c11b1f14661dc45f6585b2a2023b5482f.FileName = file;
+				List(window);
+
+				TreeNode machine = window.caae8482a45431ab373b785c92aad3efe.Nodes[0];
+				Assert.Equal(new[] {Path.GetDirectoryName(file)}, Texts(machine));
+				Assert.Equal(new[] {"two.pdf  (image left: 2 images)"}, Texts(machine.Nodes[0]));
 			}
 		}
 	}
