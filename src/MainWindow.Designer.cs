@@ -19,6 +19,8 @@ namespace EMLConverterWizard
 		internal TextBox c403b5e8c81a50f9da8e6bea2c1090648;
 		internal Button btnBrowseFolder;
 		internal Button btnBrowseFiles;
+		internal Button btnBrowseOutput;
+		internal Button btnExtract;
 		internal TreeView caae8482a45431ab373b785c92aad3efe;
 		internal Label cab2b29cb72c5c92770a94513a3f8d13f;
 		internal ProgressBar c9ad868f2b1119eaceed67e47385fb86c;
@@ -41,6 +43,8 @@ namespace EMLConverterWizard
 			this.c403b5e8c81a50f9da8e6bea2c1090648 = new TextBox();
 			this.btnBrowseFolder = new Button();
 			this.btnBrowseFiles = new Button();
+			this.btnBrowseOutput = new Button();
+			this.btnExtract = new Button();
 			this.caae8482a45431ab373b785c92aad3efe = new TreeView();
 			this.cab2b29cb72c5c92770a94513a3f8d13f = new Label();
 			this.c9ad868f2b1119eaceed67e47385fb86c = new ProgressBar();
@@ -80,6 +84,10 @@ namespace EMLConverterWizard
 			this.lblOutput.Text = "Output:";
 			this.c403b5e8c81a50f9da8e6bea2c1090648.Location = new Point(75, 42);
 			this.c403b5e8c81a50f9da8e6bea2c1090648.Size = new Size(330, 20);
+			this.btnBrowseOutput.Location = new Point(415, 40);
+			this.btnBrowseOutput.Size = new Size(80, 24);
+			this.btnBrowseOutput.Text = "Browse...";
+			this.btnBrowseOutput.Click += new System.EventHandler(this.btnBrowseOutput_Click);
 			// 
 			// tree, wait text, progress bar and status line
 			// 
@@ -95,6 +103,10 @@ namespace EMLConverterWizard
 			this.c9ad868f2b1119eaceed67e47385fb86c.Visible = false;
 			this.caa16abfadb44d8301dde24c4b79d6a7a.Location = new Point(12, 380);
 			this.caa16abfadb44d8301dde24c4b79d6a7a.Size = new Size(393, 20);
+			this.btnExtract.Location = new Point(415, 376);
+			this.btnExtract.Size = new Size(80, 24);
+			this.btnExtract.Text = "Extract";
+			this.btnExtract.Click += new System.EventHandler(this.btnExtract_Click);
 			// 
 			// c11b1f14661dc45f6585b2a2023b5482f
 			// 
@@ -104,7 +116,7 @@ namespace EMLConverterWizard
 			// MainWindow
 			// 
 			this.ClientSize = new Size(592, 410);
-			this.Controls.AddRange(new Control[] {this.lblSource, this.ce27f9488f607e33b39f3ba56a970ff1f, this.btnBrowseFolder, this.btnBrowseFiles, this.lblOutput, this.c403b5e8c81a50f9da8e6bea2c1090648, this.caae8482a45431ab373b785c92aad3efe, this.cab2b29cb72c5c92770a94513a3f8d13f, this.c9ad868f2b1119eaceed67e47385fb86c, this.caa16abfadb44d8301dde24c4b79d6a7a});
+			this.Controls.AddRange(new Control[] {this.lblSource, this.ce27f9488f607e33b39f3ba56a970ff1f, this.btnBrowseFolder, this.btnBrowseFiles, this.lblOutput, this.c403b5e8c81a50f9da8e6bea2c1090648, this.btnBrowseOutput, this.caae8482a45431ab373b785c92aad3efe, this.cab2b29cb72c5c92770a94513a3f8d13f, this.c9ad868f2b1119eaceed67e47385fb86c, this.caa16abfadb44d8301dde24c4b79d6a7a, this.btnExtract});
 			this.Menu = this.mainMenu;
 			this.Text = "Extraction Wizard";
 			this.FormClosing += new FormClosingEventHandler(this.MainWindow_Closing);

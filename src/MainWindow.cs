@@ -209,7 +209,7 @@ namespace EMLConverterWizard
 			}
 		}
 
-		private void ExtractImages()
+		internal void ExtractImages()
 		{
 			try
 			{
@@ -322,15 +322,15 @@ namespace EMLConverterWizard
 						{
 							string strFolder = strFile.Substring(0, indx);
 							// The count goes on while consecutive files share a folder and drops
-							// back to 1 when the folder changes. It counts per folder only if
+							// back to 0 when the folder changes. It counts per folder only if
 							// srcMboxFiles keeps files of one folder together.
-							if(strFolder == strLastFolder || strLastFolder.Length == 0)
+							if(strFolder == strLastFolder)
 							{
 								iFileNumber++;
 							}
 							else
 							{
-								iFileNumber = 1;
+								iFileNumber = 0;
 							}
 							strLastFolder = strFolder;
 						}
@@ -462,18 +462,65 @@ namespace EMLConverterWizard
 			}
 		}
 
-		private void btnBrowseFolder_Click(object sender, System.EventArgs e)
+		/// <summary>
+		/// Asks for a folder; null when the dialog is cancelled.
+		/// </summary>
+		private string BrowseFolder()
 		{
 			using(FolderBrowserDialog dialog = new FolderBrowserDialog())
 			{
-				if(dialog.ShowDialog() == DialogResult.OK)
+				return dialog.ShowDialog() == DialogResult.OK ? dialog.SelectedPath : null;
+			}
+		}
+
+		private void btnBrowseFolder_Click(object sender, System.EventArgs e)
+		{
+			string strFolder = BrowseFolder();
+			if(strFolder != null)
+			{
+				this.cb9f984267850349851104f4265872cc2 = false;
+				this.strSourceDirectory = strFolder;
+				this.c3fc0eeb4382928170fe2236d79f45f87 = strFolder;
+				this.ce27f9488f607e33b39f3ba56a970ff1f.Text = strFolder;
+				StartListing();
+			}
+		}
+
+		private void btnBrowseOutput_Click(object sender, System.EventArgs e)
+		{
+			string strFolder = BrowseFolder();
+			if(strFolder != null)
+			{
+				this.c403b5e8c81a50f9da8e6bea2c1090648.Text = strFolder;
+			}
+		}
+
+		private void btnExtract_Click(object sender, System.EventArgs e)
+		{
+			this.srcMboxFiles.Clear();
+			AddPdfFiles(this.caae8482a45431ab373b785c92aad3efe.Nodes);
+			this.c39e1a3ebefea29745f918ae62dc1451c = false;
+			this.c2be346352776a1c2ad91b8de292af896 = false;
+			this.c3e1be8c267f41498e82fa3180d903f1d = new Thread(new ThreadStart(this.ExtractImages));
+			this.c3e1be8c267f41498e82fa3180d903f1d.Start();
+		}
+
+		/// <summary>
+		/// Adds the PDFs of the tree to srcMboxFiles, the files of each node before its sub-folders, so
+		/// that the files of one folder stand together. File tags end in ".pdf", folder tags do not.
+		/// </summary>
+		internal void AddPdfFiles(TreeNodeCollection nodes)
+		{
+			foreach(TreeNode node in nodes)
+			{
+				if(Convert.ToString(node.Tag).ToLower().EndsWith(".pdf"))
 				{
-					this.cb9f984267850349851104f4265872cc2 = false;
-					this.strSourceDirectory = dialog.SelectedPath;
-					this.c3fc0eeb4382928170fe2236d79f45f87 = dialog.SelectedPath;
-					this.ce27f9488f607e33b39f3ba56a970ff1f.Text = dialog.SelectedPath;
-					StartListing();
+					this.srcMboxFiles.Add(node.Tag);
 				}
+			}
+			foreach(TreeNode node in nodes)
+			{
+				AddPdfFiles(node.Nodes);
 			}
 		}
 

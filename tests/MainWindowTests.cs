@@ -6,6 +6,7 @@ namespace EMLConverterWizard.Tests
 	using System.IO;
 	using System.Linq;
 	using System.Windows.Forms;
+	using Timer = System.Windows.Forms.Timer;
 	using UglyToad.PdfPig.Core;
 	using UglyToad.PdfPig.Writer;
 	using Xunit;
@@ -54,6 +55,18 @@ namespace EMLConverterWizard.Tests
 		}
 
 		/// <summary>
+		/// Lists a folder as the folder browse does once the dialog is answered.
+		/// </summary>
+		private static void ListFolder(MainWindow window, string source)
+		{
+			window.cb9f984267850349851104f4265872cc2 = false;
+			window.strSourceDirectory = source;
+			window.c3fc0eeb4382928170fe2236d79f45f87 = source;
+			window.ce27f9488f607e33b39f3ba56a970ff1f.Text = source;
+			List(window);
+		}
+
+		/// <summary>
 		/// Starts a listing as the browse buttons do and pumps the window's messages until it ends.
 		/// </summary>
 		private static void List(MainWindow window)
@@ -62,6 +75,26 @@ namespace EMLConverterWizard.Tests
 			while(window.c3e1be8c267f41498e82fa3180d903f1d.IsAlive)
 			{
 				Application.DoEvents();
+			}
+		}
+
+		/// <summary>
+		/// Runs action on the test's thread, closing each message box it shows.
+		/// </summary>
+		private static void CloseMessageBoxes(Action action)
+		{
+			using(Timer timer = new Timer())
+			{
+				timer.Interval = 100;
+				timer.Tick += (sender, e) =>
+				{
+					foreach(Form form in Application.OpenForms.Cast<Form>().Where(f => !(f is MainWindow)).ToArray())
+					{
+						form.Close();
+					}
+				};
+				timer.Start();
+				action();
 			}
 		}
 
@@ -94,9 +127,7 @@ namespace EMLConverterWizard.Tests
 			File.WriteAllText(Path.Combine(source, "empty", "notes.txt"), "text");
 			using(MainWindow window = Window())
 			{
-				window.strSourceDirectory = source;
-				window.ce27f9488f607e33b39f3ba56a970ff1f.Text = source;
-				List(window);
+				ListFolder(window, source);
 
 				TreeNode machine = window.caae8482a45431ab373b785c92aad3efe.Nodes[0];
 				Assert.Equal(Environment.MachineName, machine.Text);
@@ -122,6 +153,35 @@ namespace EMLConverterWizard.Tests
 				Assert.Equal(new[] {Path.GetDirectoryName(file)}, Texts(machine));
 				Assert.Equal(new[] {"two.pdf  (image left: 2 images)"}, Texts(machine.Nodes[0]));
 			}
+		}
+
+		[Fact]
+		public void ExtractsTheListedPdfsIntoAMirroredFolderWithinTheTrial()
+		{
+			string source = Path.Combine(this.folder, "source");
+			string output = Path.Combine(this.folder, "output");
+			Directory.CreateDirectory(output);
+			this.Pdf("source/a.pdf", 2);
+			this.Pdf("source/b.pdf", 0);
+			foreach(string name in new[] {"c", "d", "e", "f"})
+			{
+				this.Pdf("source/" + name + ".pdf", 1);
+			}
+			this.Pdf("source/sub/inner.pdf", 1);
+			using(MainWindow window = Window())
+			{
+				ListFolder(window, source);
+				window.c403b5e8c81a50f9da8e6bea2c1090648.Text = output;
+				window.AddPdfFiles(window.caae8482a45431ab373b785c92aad3efe.Nodes);
+				CloseMessageBoxes(window.ExtractImages);
+			}
+
+			string[] written = Directory.GetFiles(output, "*", SearchOption.AllDirectories);
+			string[] expected = new[] {"a.pdf", "c.pdf", "d.pdf", "e.pdf", "sub/inner.pdf"}
+				.Select(name => Path.Combine(output, "source", name, "0.JPEG")).ToArray();
+			Assert.Equal(expected.OrderBy(f => f), written.OrderBy(f => f));
+			Assert.All(written, file => Assert.Equal(new byte[] {0xFF, 0xD8}, File.ReadAllBytes(file).Take(2)));
+			Assert.False(Directory.Exists(Path.Combine(output, "source", "b.pdf")));
 		}
 	}
 }
