@@ -21,6 +21,7 @@ namespace EMLConverterWizard
 		internal Button btnBrowseFiles;
 		internal Button btnBrowseOutput;
 		internal Button btnExtract;
+		internal Button btnStop;
 		internal TreeView caae8482a45431ab373b785c92aad3efe;
 		internal Label cab2b29cb72c5c92770a94513a3f8d13f;
 		internal ProgressBar c9ad868f2b1119eaceed67e47385fb86c;
@@ -45,6 +46,7 @@ namespace EMLConverterWizard
 			this.btnBrowseFiles = new Button();
 			this.btnBrowseOutput = new Button();
 			this.btnExtract = new Button();
+			this.btnStop = new Button();
 			this.caae8482a45431ab373b785c92aad3efe = new TreeView();
 			this.cab2b29cb72c5c92770a94513a3f8d13f = new Label();
 			this.c9ad868f2b1119eaceed67e47385fb86c = new ProgressBar();
@@ -107,6 +109,10 @@ namespace EMLConverterWizard
 			this.btnExtract.Size = new Size(80, 24);
 			this.btnExtract.Text = "Extract";
 			this.btnExtract.Click += new System.EventHandler(this.btnExtract_Click);
+			this.btnStop.Location = new Point(500, 376);
+			this.btnStop.Size = new Size(80, 24);
+			this.btnStop.Text = "Stop";
+			this.btnStop.Click += new System.EventHandler(this.btnStop_Click);
 			// 
 			// c11b1f14661dc45f6585b2a2023b5482f
 			// 
@@ -116,7 +122,7 @@ namespace EMLConverterWizard
 			// MainWindow
 			// 
 			this.ClientSize = new Size(592, 410);
-			this.Controls.AddRange(new Control[] {this.lblSource, this.ce27f9488f607e33b39f3ba56a970ff1f, this.btnBrowseFolder, this.btnBrowseFiles, this.lblOutput, this.c403b5e8c81a50f9da8e6bea2c1090648, this.btnBrowseOutput, this.caae8482a45431ab373b785c92aad3efe, this.cab2b29cb72c5c92770a94513a3f8d13f, this.c9ad868f2b1119eaceed67e47385fb86c, this.caa16abfadb44d8301dde24c4b79d6a7a, this.btnExtract});
+			this.Controls.AddRange(new Control[] {this.lblSource, this.ce27f9488f607e33b39f3ba56a970ff1f, this.btnBrowseFolder, this.btnBrowseFiles, this.lblOutput, this.c403b5e8c81a50f9da8e6bea2c1090648, this.btnBrowseOutput, this.caae8482a45431ab373b785c92aad3efe, this.cab2b29cb72c5c92770a94513a3f8d13f, this.c9ad868f2b1119eaceed67e47385fb86c, this.caa16abfadb44d8301dde24c4b79d6a7a, this.btnExtract, this.btnStop});
 			this.Menu = this.mainMenu;
 			this.Text = "Extraction Wizard";
 			this.FormClosing += new FormClosingEventHandler(this.MainWindow_Closing);

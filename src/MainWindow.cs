@@ -506,6 +506,15 @@ namespace EMLConverterWizard
 		}
 
 		/// <summary>
+		/// Stops the listing or the extraction that runs at its next check.
+		/// </summary>
+		private void btnStop_Click(object sender, System.EventArgs e)
+		{
+			this.c39e1a3ebefea29745f918ae62dc1451c = true;
+			this.c2be346352776a1c2ad91b8de292af896 = true;
+		}
+
+		/// <summary>
 		/// Adds the PDFs of the tree to srcMboxFiles, the files of each node before its sub-folders, so
 		/// that the files of one folder stand together. File tags end in ".pdf", folder tags do not.
 		/// </summary>

@@ -5,6 +5,7 @@ namespace EMLConverterWizard.Tests
 	using System.Drawing.Imaging;
 	using System.IO;
 	using System.Linq;
+	using System.Threading;
 	using System.Windows.Forms;
 	using Timer = System.Windows.Forms.Timer;
 	using UglyToad.PdfPig.Core;
@@ -182,6 +183,44 @@ namespace EMLConverterWizard.Tests
 			Assert.Equal(expected.OrderBy(f => f), written.OrderBy(f => f));
 			Assert.All(written, file => Assert.Equal(new byte[] {0xFF, 0xD8}, File.ReadAllBytes(file).Take(2)));
 			Assert.False(Directory.Exists(Path.Combine(output, "source", "b.pdf")));
+		}
+
+		[Fact]
+		public void StopEndsTheExtractionBeforeAnyFileIsWritten()
+		{
+			string source = Path.Combine(this.folder, "source");
+			string output = Path.Combine(this.folder, "output");
+			Directory.CreateDirectory(output);
+			this.Pdf("source/one.pdf", 1);
+			using(MainWindow window = Window())
+			{
+				ListFolder(window, source);
+				window.c403b5e8c81a50f9da8e6bea2c1090648.Text = output;
+				window.AddPdfFiles(window.caae8482a45431ab373b785c92aad3efe.Nodes);
+				window.btnStop.PerformClick();
+				CloseMessageBoxes(window.ExtractImages);
+			}
+
+			Assert.Empty(Directory.GetFileSystemEntries(output));
+		}
+
+		[Fact]
+		public void ClosingIsRefusedWhileTheWorkerRunsAndWithoutAYes()
+		{
+			using(ManualResetEvent release = new ManualResetEvent(false))
+			using(MainWindow window = Window())
+			{
+				Thread worker = new Thread(() => release.WaitOne());
+				worker.Start();
+				window.c3e1be8c267f41498e82fa3180d903f1d = worker;
+				CloseMessageBoxes(window.Close);
+				Assert.False(window.IsDisposed);
+				release.Set();
+				Assert.True(worker.Join(5000));
+
+				CloseMessageBoxes(window.Close);
+				Assert.False(window.IsDisposed);
+			}
 		}
 	}
 }
