@@ -154,9 +154,9 @@ namespace EMLConverterWizard
 								fileName = strTreePath.Substring(splitIndx + 1);
 							}
 							// The output folder is named after the PDF file name with its
-							// extension, e.g. "D:\Out\Data\report.pdf". With no backslash in the
+							// extension, e.g. "D:\Out\Data\report.pdf". With no separator in the
 							// path the name is empty and the folder is folderPath plus a trailing
-							// backslash.
+							// separator.
 							string pdfChildFolder = folderPath + Path.DirectorySeparatorChar + fileName;
       
 							// The folder is created only when the PDF has at least one image, so a
@@ -233,7 +233,7 @@ namespace EMLConverterWizard
 							// With c3fc0eeb4382928170fe2236d79f45f87 empty, the root is taken from
 							// each file. The search starts at index 3 to skip a drive prefix like
 							// "C:\", so "C:\Data\a\x.pdf" gives "C:\Data". With no further
-							// backslash the root is "C:\".
+							// separator the root is "C:\".
 							if(this.c3fc0eeb4382928170fe2236d79f45f87.Length == 0)
 							{
 								int iRootEnd = strFile.IndexOf(Path.DirectorySeparatorChar, 3);
@@ -689,7 +689,7 @@ namespace EMLConverterWizard
 								object[] parms = new object[] {tnode, strShow ,2, 2 };
 								this.caae8482a45431ab373b785c92aad3efe.Invoke(ad1, parms );
 								TreeNode nam = this.cb623e19a18dbf94c324e5654d8625f01;
-								// Folder tags end with a backslash and file tags do not, which
+								// Folder tags end with the separator and file tags do not, which
 								// tells the two kinds of node apart.
 								nam.Tag = strRoot + Path.DirectorySeparatorChar;
 						

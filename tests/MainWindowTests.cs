@@ -99,6 +99,17 @@ namespace EMLConverterWizard.Tests
 			}
 		}
 
+		/// <summary>
+		/// Fills the Extract handler's list from the tree and runs ExtractImages into output.
+		/// </summary>
+		private static void Extract(MainWindow window, string output)
+		{
+			Directory.CreateDirectory(output);
+			window.c403b5e8c81a50f9da8e6bea2c1090648.Text = output;
+			window.AddPdfFiles(window.caae8482a45431ab373b785c92aad3efe.Nodes);
+			CloseMessageBoxes(window.ExtractImages);
+		}
+
 		private static string[] Texts(TreeNode node)
 		{
 			return node.Nodes.Cast<TreeNode>().Select(n => n.Text).ToArray();
@@ -161,7 +172,6 @@ namespace EMLConverterWizard.Tests
 		{
 			string source = Path.Combine(this.folder, "source");
 			string output = Path.Combine(this.folder, "output");
-			Directory.CreateDirectory(output);
 			this.Pdf("source/a.pdf", 2);
 			this.Pdf("source/b.pdf", 0);
 			foreach(string name in new[] {"c", "d", "e", "f"})
@@ -172,9 +182,7 @@ namespace EMLConverterWizard.Tests
 			using(MainWindow window = Window())
 			{
 				ListFolder(window, source);
-				window.c403b5e8c81a50f9da8e6bea2c1090648.Text = output;
-				window.AddPdfFiles(window.caae8482a45431ab373b785c92aad3efe.Nodes);
-				CloseMessageBoxes(window.ExtractImages);
+				Extract(window, output);
 			}
 
 			string[] written = Directory.GetFiles(output, "*", SearchOption.AllDirectories);
@@ -190,15 +198,12 @@ namespace EMLConverterWizard.Tests
 		{
 			string source = Path.Combine(this.folder, "source");
 			string output = Path.Combine(this.folder, "output");
-			Directory.CreateDirectory(output);
 			this.Pdf("source/one.pdf", 1);
 			using(MainWindow window = Window())
 			{
 				ListFolder(window, source);
-				window.c403b5e8c81a50f9da8e6bea2c1090648.Text = output;
-				window.AddPdfFiles(window.caae8482a45431ab373b785c92aad3efe.Nodes);
 				window.btnStop.PerformClick();
-				CloseMessageBoxes(window.ExtractImages);
+				Extract(window, output);
 			}
 
 			Assert.Empty(Directory.GetFileSystemEntries(output));
