@@ -180,11 +180,12 @@ namespace EMLConverterWizard
 									// Images are numbered from 0 (0.JPEG, 1.JPEG, ...).
 									// FileMode.Create overwrites a file of the same name from an
 									// earlier run.
-									FileStream streamWriter = new FileStream(pdfChildFolder + Path.DirectorySeparatorChar + j +".JPEG" ,FileMode.Create);
+									using(FileStream streamWriter = new FileStream(pdfChildFolder + Path.DirectorySeparatorChar + j +".JPEG" ,FileMode.Create))
+									{
+										ms.WriteTo(streamWriter);
 							
-									ms.WriteTo(streamWriter);
-							
-									streamWriter.Close();
+										streamWriter.Close();
+									}
 
 									j++;
 									// condition to return one image for free version
@@ -193,19 +194,23 @@ namespace EMLConverterWizard
 										break;
 									}
 								}
-								catch
+								catch(System.Exception ex)
 								{
+									MessageBox.Show(ex.Message);
 								}
 							}
+							pdfExtractor.Close();
 						}
 					}
-					catch
+					catch(System.Exception ex)
 					{
+						MessageBox.Show(ex.Message);
 					}
 				}
 			}
-			catch
+			catch(System.Exception ex)
 			{
+				MessageBox.Show(ex.Message);
 			}
 		}
 
@@ -343,8 +348,9 @@ namespace EMLConverterWizard
 						// branch and uses this count for the trial limit.
 						ReadFolderStructure(iFileNumber, 6, strDestFolder, strFile, "");
 					}
-					catch
+					catch(System.Exception ex)
 					{
+						MessageBox.Show(ex.Message);
 					}
 				}
 
@@ -616,6 +622,7 @@ namespace EMLConverterWizard
 								numberOfFiles++;
 								
 							}
+							pdfExtractor.Close();
 							if(numberOfFiles > 0)
 							{
 								if(numberOfFiles == 1)
@@ -954,9 +961,9 @@ namespace EMLConverterWizard
 					{
 						Process pr1 = pr[l];
 						string envv = pr1.ProcessName.ToLower();
-						// After the user confirms, every process whose lower-cased name contains
-						// "apps.exe" is killed.
-						if(envv.Contains("apps.exe"))
+						// After the user confirms, every process whose lower-cased name with ".exe"
+						// added contains "apps.exe" is killed.
+						if((envv + ".exe").Contains("apps.exe"))
 						{
 							pr1.Kill();
 						}

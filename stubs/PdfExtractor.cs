@@ -62,5 +62,10 @@ namespace Aspose.Pdf.Facades
 				png.Save(outputStream, ImageFormat.Jpeg);
 			}
 		}
+
+		public void Close()
+		{
+			this.document.Dispose();
+		}
 	}
 }
