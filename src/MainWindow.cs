@@ -183,8 +183,6 @@ namespace EMLConverterWizard
 									using(FileStream streamWriter = new FileStream(pdfChildFolder + Path.DirectorySeparatorChar + j +".JPEG" ,FileMode.Create))
 									{
 										ms.WriteTo(streamWriter);
-							
-										streamWriter.Close();
 									}
 
 									j++;
