@@ -54,11 +54,11 @@ namespace EMLConverterWizard
 		/// <summary>
 		/// Shows the folder being extracted and the number of the file in it on the status line.
 		/// </summary>
-		private void subToogleMinMax(int num)
+		private void ShowProgress(int num)
 		{
 			if(this.caa16abfadb44d8301dde24c4b79d6a7a.InvokeRequired == true)
 			{
-				this.Invoke(new Action<int>(this.subToogleMinMax), num);
+				this.Invoke(new Action<int>(this.ShowProgress), num);
 				return;
 			}
 			this.caa16abfadb44d8301dde24c4b79d6a7a.Text = this.ca3c8673a823630e54ea1bbb10f7fe11a + " : " + (num + 1);
@@ -123,7 +123,6 @@ namespace EMLConverterWizard
 					try 
 					{
 						strTreePath = subdirectoryEntries[i];
-						//Toog minimize and maximize
 						if(strTreePath.ToLower().EndsWith(".pdf"))
 						{
 							if(this.c39e1a3ebefea29745f918ae62dc1451c == true)
@@ -137,8 +136,8 @@ namespace EMLConverterWizard
 								break;
 							}
 						
-							// subToogleMinMax receives the count before it is incremented.
-							subToogleMinMax(num);
+							// ShowProgress receives the count before it is incremented.
+							ShowProgress(num);
 							num++;
 						
 							PdfExtractor pdfExtractor = new PdfExtractor();
