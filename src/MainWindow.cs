@@ -12,7 +12,7 @@ namespace EMLConverterWizard
 	
 	public partial class MainWindow : System.Windows.Forms.Form
 	{
-		public delegate void Add(TreeNode treeNodes, string strSource, int iImage, int yImage);
+		public delegate void Add(TreeNode parentNode, string strSource, int iImage, int iSelectedImage);
 		public delegate void ThreadLoopCompleted();
 
 		internal TreeNode cb623e19a18dbf94c324e5654d8625f01;
@@ -551,21 +551,21 @@ namespace EMLConverterWizard
 
 		/// <summary>
 		/// Runs on the UI thread through Invoke. The first node goes to the tree root and is
-		/// selected; later nodes go under treeNodes. The new node is left in
+		/// selected; later nodes go under parentNode. The new node is left in
 		/// cb623e19a18dbf94c324e5654d8625f01 for the caller to read.
 		/// </summary>
-		public void Add1(System.Windows.Forms.TreeNode treeNodes, string strSource, int iImage, int yImage) 
+		public void AddNode(System.Windows.Forms.TreeNode parentNode, string strSource, int iImage, int iSelectedImage) 
 		{
 			this.caa16abfadb44d8301dde24c4b79d6a7a.Text = strSource + " ...";
 			if(this.caae8482a45431ab373b785c92aad3efe.Nodes.Count == 0)
 			{
-				this.cb623e19a18dbf94c324e5654d8625f01 = this.caae8482a45431ab373b785c92aad3efe.Nodes.Add(strSource, strSource, iImage, yImage);
+				this.cb623e19a18dbf94c324e5654d8625f01 = this.caae8482a45431ab373b785c92aad3efe.Nodes.Add(strSource, strSource, iImage, iSelectedImage);
 				this.caae8482a45431ab373b785c92aad3efe.SelectedNode = this.caae8482a45431ab373b785c92aad3efe.Nodes[0];
 				this.caae8482a45431ab373b785c92aad3efe.Focus();
 			}
 			else
 			{
-				this.cb623e19a18dbf94c324e5654d8625f01 = treeNodes.Nodes.Add(strSource, strSource, iImage, yImage);
+				this.cb623e19a18dbf94c324e5654d8625f01 = parentNode.Nodes.Add(strSource, strSource, iImage, iSelectedImage);
 			}
 			
 			this.caae8482a45431ab373b785c92aad3efe.ExpandAll();
@@ -635,13 +635,13 @@ namespace EMLConverterWizard
 						catch
 						{
 						}
-						Add ad1 = new Add(Add1);
+						Add ad = new Add(AddNode);
 						object[] parms = new object[] {tnode, strShow ,23, 23 };
-						// Invoke blocks until Add1 has run, so cb623e19a18dbf94c324e5654d8625f01
+						// Invoke blocks until AddNode has run, so cb623e19a18dbf94c324e5654d8625f01
 						// holds this node when the next line reads it.
-						this.caae8482a45431ab373b785c92aad3efe.Invoke(ad1, parms );
-						TreeNode nam = this.cb623e19a18dbf94c324e5654d8625f01;
-						nam.Tag = strRoot;
+						this.caae8482a45431ab373b785c92aad3efe.Invoke(ad, parms );
+						TreeNode node = this.cb623e19a18dbf94c324e5654d8625f01;
+						node.Tag = strRoot;
 					}
 				}
 				
@@ -689,15 +689,15 @@ namespace EMLConverterWizard
 							{
 								string strShow = fileName;
 	
-								Add ad1 = new Add(Add1);
+								Add ad = new Add(AddNode);
 								object[] parms = new object[] {tnode, strShow ,2, 2 };
-								this.caae8482a45431ab373b785c92aad3efe.Invoke(ad1, parms );
-								TreeNode nam = this.cb623e19a18dbf94c324e5654d8625f01;
+								this.caae8482a45431ab373b785c92aad3efe.Invoke(ad, parms );
+								TreeNode node = this.cb623e19a18dbf94c324e5654d8625f01;
 								// Folder tags end with the separator and file tags do not, which
 								// tells the two kinds of node apart.
-								nam.Tag = strRoot + Path.DirectorySeparatorChar;
+								node.Tag = strRoot + Path.DirectorySeparatorChar;
 						
-								ChildRead(strRoot, nam);
+								ChildRead(strRoot, node);
 							}
 						}
 					}
@@ -732,7 +732,7 @@ namespace EMLConverterWizard
 				if (this.cb9f984267850349851104f4265872cc2 == false)
 				{
 					
-					ad = new Add(Add1);
+					ad = new Add(AddNode);
 					parms = new object[] {null, System.Environment.MachineName, 0, 0};
 					this.caae8482a45431ab373b785c92aad3efe.Invoke(ad, parms );
 					tn = this.cb623e19a18dbf94c324e5654d8625f01;
@@ -740,7 +740,7 @@ namespace EMLConverterWizard
 					strRoot = string.Empty;
 					strRoot = strSourceDirectory;
 					
-					ad = new Add(Add1);
+					ad = new Add(AddNode);
 					parms = new object[] {tn, strRoot, 2, 2};
 					this.caae8482a45431ab373b785c92aad3efe.Invoke(ad, parms );
 					tn = this.cb623e19a18dbf94c324e5654d8625f01;
@@ -769,12 +769,12 @@ namespace EMLConverterWizard
 						{
 							strSourceDirectory = files[0].ToString().Substring(0,splitIndx);
 							
-							ad = new Add(Add1);
+							ad = new Add(AddNode);
 							parms = new object[] {null, System.Environment.MachineName, 0, 0};
 							this.caae8482a45431ab373b785c92aad3efe.Invoke(ad, parms );
 							tn = this.cb623e19a18dbf94c324e5654d8625f01;
 						
-							ad = new Add(Add1);
+							ad = new Add(AddNode);
 							parms = new object[] {tn, strSourceDirectory, 2, 2};
 							this.caae8482a45431ab373b785c92aad3efe.Invoke(ad, parms );
 							tn = this.cb623e19a18dbf94c324e5654d8625f01;
@@ -840,11 +840,11 @@ namespace EMLConverterWizard
 								catch
 								{
 								}
-								ad = new Add(Add1);
+								ad = new Add(AddNode);
 								parms = new object[] {tn, m, 23, 23 };
 								this.caae8482a45431ab373b785c92aad3efe.Invoke(ad, parms );
-								TreeNode nam = this.cb623e19a18dbf94c324e5654d8625f01;
-								nam.Tag = strRoot;
+								TreeNode node = this.cb623e19a18dbf94c324e5654d8625f01;
+								node.Tag = strRoot;
 							}
 						}
 						
