@@ -98,31 +98,31 @@ namespace EMLConverterWizard
 			try
 			{
 				string dataPath = strTreePath.ToString();
-				FileAttributes a = File.GetAttributes(@dataPath);
-				string[] subdirectoryEntries;
+				FileAttributes attributes = File.GetAttributes(@dataPath);
+				string[] fileEntries;
 				int i;
 
 				// The attribute flags are turned into text, so a path whose attributes include
 				// Directory lists its top-level files. Any other path is handled as one file.
-				if ((a.ToString().IndexOf("Directory")) != -1)
+				if ((attributes.ToString().IndexOf("Directory")) != -1)
 				{
-					subdirectoryEntries = Directory.GetFiles(@dataPath,"*.*",SearchOption.TopDirectoryOnly);
+					fileEntries = Directory.GetFiles(@dataPath,"*.*",SearchOption.TopDirectoryOnly);
 					// The counter restarts only for folder input. A single file keeps the num the
 					// caller passed in, so the trial limit of five counts per folder.
 					num = 0;
 				}
 				else
 				{
-					subdirectoryEntries = new string[1];
-					subdirectoryEntries[0] = strTreePath;
+					fileEntries = new string[1];
+					fileEntries[0] = strTreePath;
 				}
 
-				for(i = 0;i < subdirectoryEntries.Length;i++)
+				for(i = 0;i < fileEntries.Length;i++)
 				{
 					
 					try 
 					{
-						strTreePath = subdirectoryEntries[i];
+						strTreePath = fileEntries[i];
 						if(strTreePath.ToLower().EndsWith(".pdf"))
 						{
 							if(this.c39e1a3ebefea29745f918ae62dc1451c == true)
@@ -413,8 +413,8 @@ namespace EMLConverterWizard
 			{
 				if(File.Exists(""))
 				{
-					Process pr = Process.Start("", this.c7521443ad21fb57478e5961e2881827e);
-					pr.WaitForExit();
+					Process process = Process.Start("", this.c7521443ad21fb57478e5961e2881827e);
+					process.WaitForExit();
 					CheckRegistration();
 					UpdateLicenseState();
 				}
@@ -575,37 +575,37 @@ namespace EMLConverterWizard
 		{
 			try
 			{
-				string strRoot = string.Empty;
+				string strPath = string.Empty;
 
-				string[] subdirectoryEntries = Directory.GetFiles(@dataPath,"*.*",SearchOption.TopDirectoryOnly);
+				string[] fileEntries = Directory.GetFiles(@dataPath,"*.*",SearchOption.TopDirectoryOnly);
 				// PDF File Name
 				int i = 0;
-				for(i = 0;i < subdirectoryEntries.Length;i++)
+				for(i = 0;i < fileEntries.Length;i++)
 				{
 					if(this.c2be346352776a1c2ad91b8de292af896 == true)
 					{
 						break;
 					}
-					strRoot = subdirectoryEntries[i];
+					strPath = fileEntries[i];
 
-					if(strRoot.ToLower().EndsWith(".pdf"))
+					if(strPath.ToLower().EndsWith(".pdf"))
 					{
 						string fileName = string.Empty;
-						int indx = strRoot.ToString().LastIndexOf(Path.DirectorySeparatorChar);
+						int indx = strPath.ToString().LastIndexOf(Path.DirectorySeparatorChar);
 						if(indx != -1)
 						{
-							fileName = strRoot.ToString().Substring(indx + 1);
+							fileName = strPath.ToString().Substring(indx + 1);
 						}
 
 						string strShow = fileName;
 						try 
 						{
 							PdfExtractor pdfExtractor = new PdfExtractor();
-							pdfExtractor.BindPdf(strRoot);
+							pdfExtractor.BindPdf(strPath);
 							// extract images
 							pdfExtractor.ExtractImage();
 							// Get all images
-							int numberOfFiles = 0;
+							int numberOfImages = 0;
 							// Every image is pulled into memory only to count it, so the label
 							// costs a full extraction pass.
 							while (pdfExtractor.HasNextImage())
@@ -616,19 +616,19 @@ namespace EMLConverterWizard
 								}
 								MemoryStream ms = new MemoryStream();
 								pdfExtractor.GetNextImage(ms);
-								numberOfFiles++;
+								numberOfImages++;
 								
 							}
 							pdfExtractor.Close();
-							if(numberOfFiles > 0)
+							if(numberOfImages > 0)
 							{
-								if(numberOfFiles == 1)
+								if(numberOfImages == 1)
 								{
-									strShow = fileName + "  (image left: " + numberOfFiles + " image)";
+									strShow = fileName + "  (image left: " + numberOfImages + " image)";
 								}
 								else
 								{
-									strShow = fileName + "  (image left: " + numberOfFiles + " images)";
+									strShow = fileName + "  (image left: " + numberOfImages + " images)";
 								}
 							}
 						}
@@ -641,37 +641,37 @@ namespace EMLConverterWizard
 						// holds this node when the next line reads it.
 						this.caae8482a45431ab373b785c92aad3efe.Invoke(ad, parms );
 						TreeNode node = this.cb623e19a18dbf94c324e5654d8625f01;
-						node.Tag = strRoot;
+						node.Tag = strPath;
 					}
 				}
 				
 				
-				strRoot = string.Empty;
+				strPath = string.Empty;
 				
-				string[] subdirectoryEntries1 = Directory.GetDirectories(@dataPath,"*",SearchOption.TopDirectoryOnly);
+				string[] subdirectoryEntries = Directory.GetDirectories(@dataPath,"*",SearchOption.TopDirectoryOnly);
 				
 				// Long Folder Name
-				for( i = 0;i < subdirectoryEntries1.Length;i++)
+				for( i = 0;i < subdirectoryEntries.Length;i++)
 				{
 					if(this.c2be346352776a1c2ad91b8de292af896 == true)
 					{
 						break;
 					}
-					strRoot = subdirectoryEntries1[i];
-					string fileName = string.Empty;
-					int indx = strRoot.ToString().LastIndexOf(Path.DirectorySeparatorChar);
+					strPath = subdirectoryEntries[i];
+					string folderName = string.Empty;
+					int indx = strPath.ToString().LastIndexOf(Path.DirectorySeparatorChar);
 					if(indx != -1)
 					{
-						fileName = strRoot.ToString().Substring(indx + 1);
+						folderName = strPath.ToString().Substring(indx + 1);
 					}
 					
 					try
 					{
 						//just check there is atleast one pdf file in the folder
-						string[] folderEntries = Directory.GetFiles(@strRoot,"*.*",SearchOption.AllDirectories);
+						string[] folderEntries = Directory.GetFiles(@strPath,"*.*",SearchOption.AllDirectories);
 						if(folderEntries.Length>0)
 						{
-							bool found1=false;
+							bool found=false;
 							for(int j=0;j<folderEntries.Length;j++)
 							{
 								if(this.c2be346352776a1c2ad91b8de292af896 == true)
@@ -681,13 +681,13 @@ namespace EMLConverterWizard
 								string currentFile=folderEntries[j];
 								if(currentFile.ToLower().EndsWith(".pdf"))
 								{
-									found1=true;
+									found=true;
 									break;
 								}
 							}
-							if(found1==true)
+							if(found==true)
 							{
-								string strShow = fileName;
+								string strShow = folderName;
 	
 								Add ad = new Add(AddNode);
 								object[] parms = new object[] {tnode, strShow ,2, 2 };
@@ -695,9 +695,9 @@ namespace EMLConverterWizard
 								TreeNode node = this.cb623e19a18dbf94c324e5654d8625f01;
 								// Folder tags end with the separator and file tags do not, which
 								// tells the two kinds of node apart.
-								node.Tag = strRoot + Path.DirectorySeparatorChar;
+								node.Tag = strPath + Path.DirectorySeparatorChar;
 						
-								ChildRead(strRoot, node);
+								ChildRead(strPath, node);
 							}
 						}
 					}
@@ -806,7 +806,7 @@ namespace EMLConverterWizard
 										fileName = fileName.Replace("(...)", "" );
 								}
 				
-								string m = fileName;
+								string strShow = fileName;
 								try
 								{
 									PdfExtractor pdfExtractor = new PdfExtractor();
@@ -814,7 +814,7 @@ namespace EMLConverterWizard
 									// extract images
 									pdfExtractor.ExtractImage();
 									// Get all images
-									int numberOfFiles = 0;
+									int numberOfImages = 0;
 									while (pdfExtractor.HasNextImage())
 									{
 										if(this.c2be346352776a1c2ad91b8de292af896 == true)
@@ -823,17 +823,17 @@ namespace EMLConverterWizard
 										}
 										MemoryStream ms = new MemoryStream();
 										pdfExtractor.GetNextImage(ms);
-										numberOfFiles++;
+										numberOfImages++;
 									}	
-									if(numberOfFiles > 0)
+									if(numberOfImages > 0)
 									{
-										if(numberOfFiles == 1)
+										if(numberOfImages == 1)
 										{
-											m = fileName + "  (image left: " + numberOfFiles + " image)";
+											strShow = fileName + "  (image left: " + numberOfImages + " image)";
 										}
 										else
 										{
-											m = fileName + "  (image left: " + numberOfFiles + " images)";
+											strShow = fileName + "  (image left: " + numberOfImages + " images)";
 										}
 									}
 								}
@@ -841,7 +841,7 @@ namespace EMLConverterWizard
 								{
 								}
 								ad = new Add(AddNode);
-								parms = new object[] {tn, m, 23, 23 };
+								parms = new object[] {tn, strShow, 23, 23 };
 								this.caae8482a45431ab373b785c92aad3efe.Invoke(ad, parms );
 								TreeNode node = this.cb623e19a18dbf94c324e5654d8625f01;
 								node.Tag = strRoot;
@@ -909,7 +909,7 @@ namespace EMLConverterWizard
 		{
 			try
 			{
-				string tmp;
+				string strMessage;
 				MessageBoxButtons buttons;
 				DialogResult dr;
 
@@ -926,9 +926,9 @@ namespace EMLConverterWizard
 								this.c3e1be8c267f41498e82fa3180d903f1d.Suspend();
 							}
 
-							tmp = "Currently Application extracting the image....!";
+							strMessage = "Currently Application extracting the image....!";
 							buttons = MessageBoxButtons.OK;
-							MessageBox.Show(tmp, this.cf72c40884e854be08bc72b3c4e3337eb,buttons, MessageBoxIcon.Exclamation);
+							MessageBox.Show(strMessage, this.cf72c40884e854be08bc72b3c4e3337eb,buttons, MessageBoxIcon.Exclamation);
 
 							if(this.c3e1be8c267f41498e82fa3180d903f1d != null)
 							{
@@ -944,25 +944,25 @@ namespace EMLConverterWizard
 				{
 				}
 				
-				tmp = "Do you want to close the Extraction Wizard?";
+				strMessage = "Do you want to close the Extraction Wizard?";
 				buttons = MessageBoxButtons.YesNo;
-				dr = MessageBox.Show(tmp, this.cf72c40884e854be08bc72b3c4e3337eb,buttons, MessageBoxIcon.Question);
+				dr = MessageBox.Show(strMessage, this.cf72c40884e854be08bc72b3c4e3337eb,buttons, MessageBoxIcon.Question);
 
 				if(dr == DialogResult.Yes)
 				{
 					// Kill the process
 					
-					Process [] pr = Process.GetProcesses(); 
-					int l = 0;
-					for(l=0;l<pr.Length;l++)
+					Process [] processes = Process.GetProcesses(); 
+					int i = 0;
+					for(i=0;i<processes.Length;i++)
 					{
-						Process pr1 = pr[l];
-						string envv = pr1.ProcessName.ToLower();
+						Process process = processes[i];
+						string processName = process.ProcessName.ToLower();
 						// After the user confirms, every process whose lower-cased name with ".exe"
 						// added contains "apps.exe" is killed.
-						if((envv + ".exe").Contains("apps.exe"))
+						if((processName + ".exe").Contains("apps.exe"))
 						{
-							pr1.Kill();
+							process.Kill();
 						}
 					}
 				}
