@@ -97,8 +97,7 @@ namespace EMLConverterWizard
 		{	
 			try
 			{
-				string dataPath = strTreePath.ToString();
-				FileAttributes attributes = File.GetAttributes(@dataPath);
+				FileAttributes attributes = File.GetAttributes(strTreePath);
 				string[] fileEntries;
 				int i;
 
@@ -106,7 +105,7 @@ namespace EMLConverterWizard
 				// Directory lists its top-level files. Any other path is handled as one file.
 				if ((attributes.ToString().IndexOf("Directory")) != -1)
 				{
-					fileEntries = Directory.GetFiles(@dataPath,"*.*",SearchOption.TopDirectoryOnly);
+					fileEntries = Directory.GetFiles(strTreePath,"*.*",SearchOption.TopDirectoryOnly);
 					// The counter restarts only for folder input. A single file keeps the num the
 					// caller passed in, so the trial limit of five counts per folder.
 					num = 0;
@@ -577,7 +576,7 @@ namespace EMLConverterWizard
 			{
 				string strPath = string.Empty;
 
-				string[] fileEntries = Directory.GetFiles(@dataPath,"*.*",SearchOption.TopDirectoryOnly);
+				string[] fileEntries = Directory.GetFiles(dataPath,"*.*",SearchOption.TopDirectoryOnly);
 				// PDF File Name
 				int i = 0;
 				for(i = 0;i < fileEntries.Length;i++)
@@ -591,10 +590,10 @@ namespace EMLConverterWizard
 					if(strPath.ToLower().EndsWith(".pdf"))
 					{
 						string fileName = string.Empty;
-						int indx = strPath.ToString().LastIndexOf(Path.DirectorySeparatorChar);
+						int indx = strPath.LastIndexOf(Path.DirectorySeparatorChar);
 						if(indx != -1)
 						{
-							fileName = strPath.ToString().Substring(indx + 1);
+							fileName = strPath.Substring(indx + 1);
 						}
 
 						string strShow = fileName;
@@ -640,15 +639,13 @@ namespace EMLConverterWizard
 						// Invoke blocks until AddNode has run, so cb623e19a18dbf94c324e5654d8625f01
 						// holds this node when the next line reads it.
 						this.caae8482a45431ab373b785c92aad3efe.Invoke(ad, parms );
-						TreeNode node = this.cb623e19a18dbf94c324e5654d8625f01;
-						node.Tag = strPath;
+						this.cb623e19a18dbf94c324e5654d8625f01.Tag = strPath;
 					}
 				}
 				
 				
-				strPath = string.Empty;
 				
-				string[] subdirectoryEntries = Directory.GetDirectories(@dataPath,"*",SearchOption.TopDirectoryOnly);
+				string[] subdirectoryEntries = Directory.GetDirectories(dataPath,"*",SearchOption.TopDirectoryOnly);
 				
 				// Long Folder Name
 				for( i = 0;i < subdirectoryEntries.Length;i++)
@@ -659,16 +656,16 @@ namespace EMLConverterWizard
 					}
 					strPath = subdirectoryEntries[i];
 					string folderName = string.Empty;
-					int indx = strPath.ToString().LastIndexOf(Path.DirectorySeparatorChar);
+					int indx = strPath.LastIndexOf(Path.DirectorySeparatorChar);
 					if(indx != -1)
 					{
-						folderName = strPath.ToString().Substring(indx + 1);
+						folderName = strPath.Substring(indx + 1);
 					}
 					
 					try
 					{
 						//just check there is atleast one pdf file in the folder
-						string[] folderEntries = Directory.GetFiles(@strPath,"*.*",SearchOption.AllDirectories);
+						string[] folderEntries = Directory.GetFiles(strPath,"*.*",SearchOption.AllDirectories);
 						if(folderEntries.Length>0)
 						{
 							bool found=false;
@@ -737,7 +734,6 @@ namespace EMLConverterWizard
 					this.caae8482a45431ab373b785c92aad3efe.Invoke(ad, parms );
 					tn = this.cb623e19a18dbf94c324e5654d8625f01;
 				
-					strRoot = string.Empty;
 					strRoot = strSourceDirectory;
 					
 					ad = new Add(AddNode);
@@ -755,7 +751,6 @@ namespace EMLConverterWizard
 				{
 					#region data from pdf file
 
-					strRoot = string.Empty;
 					string[] files;
 									
 					//open file
@@ -764,10 +759,10 @@ namespace EMLConverterWizard
 				
 					if(files.Length > 0)
 					{	
-						int splitIndx = files[0].ToString().LastIndexOf(Path.DirectorySeparatorChar);
+						int splitIndx = files[0].LastIndexOf(Path.DirectorySeparatorChar);
 						if ( splitIndx != -1)
 						{
-							strSourceDirectory = files[0].ToString().Substring(0,splitIndx);
+							strSourceDirectory = files[0].Substring(0,splitIndx);
 							
 							ad = new Add(AddNode);
 							parms = new object[] {null, System.Environment.MachineName, 0, 0};
@@ -792,10 +787,10 @@ namespace EMLConverterWizard
 								strRoot = files[i];
 					
 								string fileName = string.Empty;
-								int indx = strRoot.ToString().LastIndexOf(Path.DirectorySeparatorChar);
+								int indx = strRoot.LastIndexOf(Path.DirectorySeparatorChar);
 								if(indx != -1)
 								{
-									fileName = strRoot.ToString().Substring(indx + 1);
+									fileName = strRoot.Substring(indx + 1);
 								}
 														
 								// A trailing "(...)" is removed from the name shown.
@@ -843,8 +838,7 @@ namespace EMLConverterWizard
 								ad = new Add(AddNode);
 								parms = new object[] {tn, strShow, 23, 23 };
 								this.caae8482a45431ab373b785c92aad3efe.Invoke(ad, parms );
-								TreeNode node = this.cb623e19a18dbf94c324e5654d8625f01;
-								node.Tag = strRoot;
+								this.cb623e19a18dbf94c324e5654d8625f01.Tag = strRoot;
 							}
 						}
 						
