@@ -711,7 +711,7 @@ namespace EMLConverterWizard
 		}
 
 
-		#region Constructor Only tree view
+		#region Tree view
 		public void FillTree()
 		{
 			try
@@ -722,7 +722,7 @@ namespace EMLConverterWizard
 				Add ad;
 				object[] parms;
 
-				#region Empty treeview
+				#region Tree of the source folder
 
 				// cb9f984267850349851104f4265872cc2 is set true only by the file browse button;
 				// false means the tree is built from the folder text.
@@ -749,7 +749,7 @@ namespace EMLConverterWizard
 				#endregion
 				else
 				{
-					#region data from pdf file
+					#region Tree of the chosen PDF files
 
 					string[] files;
 									
