@@ -820,6 +820,7 @@ namespace EMLConverterWizard
 										pdfExtractor.GetNextImage(ms);
 										numberOfImages++;
 									}	
+									pdfExtractor.Close();
 									if(numberOfImages > 0)
 									{
 										if(numberOfImages == 1)
